@@ -1,0 +1,52 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class BackgroundTiltControl : MonoBehaviour
+{
+	public int rotatefreedom;
+
+	public float sensitivity;
+
+	public BackgroundTiltControl()
+	{
+		rotatefreedom = 20;
+		sensitivity = 1f;
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// Tilt is applied only while the y angle sits within rotatefreedom of zero, counting the
+		// wrap past 360.
+		if (transform.eulerAngles.y >= 360 - rotatefreedom || !(transform.eulerAngles.y > rotatefreedom))
+		{
+			transform.Rotate(0, 0, -Input.acceleration.y * sensitivity);
+			float num = transform.position.z + Input.acceleration.y * sensitivity;
+			Vector3 position = transform.position;
+			float z3;
+			position.z = z3 = num;
+			Vector3 vector3;
+			transform.position = vector3 = position;
+		}
+		else if (!(transform.eulerAngles.y > rotatefreedom + 5))
+		{
+			// Just past the upper limit, a fixed one-degree step plus tilt nudges the rotation
+			// back.
+			transform.Rotate(0, 0, -Input.acceleration.y + 1);
+		}
+		else if (!(transform.eulerAngles.y < 360 - rotatefreedom - 5))
+		{
+			// Just below the lower wrapped limit, the nudge goes the other way.
+			transform.Rotate(0, 0, 0 - Input.acceleration.y - 1);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+[System.Serializable]
+public class FaceTarget : MonoBehaviour {
+	
+	public Transform lookTarget;
+	public bool targetlock;
+	public FaceTarget()
+	{
+		targetlock = true;
+	}
+	// Update is called once per frame
+	public virtual void Update () {
+		bool isTrue = true;
+		if((targetlock == isTrue))
+		{
+			((Component)(this)).transform.LookAt(lookTarget);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

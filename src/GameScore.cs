@@ -1,0 +1,42 @@
+using UnityEngine;
+using Boo.Lang.Runtime;
+[System.Serializable]
+public class GameScore : MonoBehaviour {
+	public GUIText ScoreBoard;
+		
+	public int ScorePoint;
+	public GameScore()
+	{
+	}
+	public virtual void Awake()
+	{
+		ScoreBoard.material.color = Color.black;
+	}
+	// Update is called once per frame
+	public virtual void Update () {
+		// Redraws every frame. HighScore is saved the moment it is exceeded, not at game end.
+		ScoreBoard.text = RuntimeServices.op_Addition(string.Empty, ScorePoint);
+		Debug.Log(RuntimeServices.op_Addition("Player HighScore: ", PlayerPrefs.GetInt("HighScore")));
+		if(ScorePoint > PlayerPrefs.GetInt("HighScore"))
+		{
+			PlayerPrefs.SetInt("HighScore",ScorePoint);
+		}
+		
+	}
+	
+	public virtual void setPoint(int point)
+	{
+	}
+	
+	/// <summary>
+	/// A negative point lowers the score.
+	/// </summary>
+	public virtual void addPoint(int point)
+	{
+		ScorePoint += point;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

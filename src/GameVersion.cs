@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class GameVersion : MonoBehaviour
+{
+	public string Version;
+
+	public GameVersion()
+	{
+		Version = "tablet";
+	}
+
+	public virtual void Awake()
+	{
+		PlayerPrefs.SetString("GameVersion", Version);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,215 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class InGameButtons : MonoBehaviour
+{
+	public Font myFont;
+
+	public Texture RightButTexture;
+
+	public Texture LeftButTexture;
+
+	public string BRightButtonText;
+
+	public string BLeftButtonText;
+
+	public string BounceButtonText;
+
+	public int rollspeed;
+
+	public int ButtonWidth;
+
+	public int ButtonHeight;
+
+	public PhysicMaterial ballmat;
+
+	public Material ballmatBounce;
+
+	public Material ballmatNormal;
+
+	public bool showButtons;
+
+	public int basespeed;
+
+	public int speedCap;
+
+	public InGameButtons()
+	{
+		BRightButtonText = "Right";
+		BLeftButtonText = "Left";
+		BounceButtonText = "Bounce";
+		showButtons = true;
+	}
+
+	public virtual void Start()
+	{
+		// These values are set in Start, so anything set in the inspector is replaced.
+		speedCap = 45;
+		rollspeed = 2;
+		basespeed = 200;
+		BLeftButtonText = "Left";
+		BRightButtonText = "Right";
+		// Button size follows the screen size when the level starts, so rotating the screen later
+		// won't resize them.
+		ButtonWidth = Screen.width / 6;
+		ButtonHeight = Screen.height / 4;
+	}
+
+	public virtual void hideTheButtons()
+	{
+		showButtons = false;
+	}
+
+	public virtual void showTheButtons()
+	{
+		showButtons = true;
+	}
+
+	public virtual void OnGUI()
+	{
+		bool flag = true;
+		GUI.skin.font = myFont;
+		if (showButtons == flag)
+		{
+			if (GUI.Button(new Rect((float)Screen.width - (float)ButtonWidth * 1.5f - 10f, (float)((Screen.height - ButtonHeight - 20) * 1), ButtonWidth, ButtonHeight), BounceButtonText))
+			{
+				// The button label doubles as the mode state; changing the label text breaks the
+				// toggle.
+				if (BounceButtonText == "Bounce")
+				{
+					// The bouncy physic material goes on the collider, and the matching look goes
+					// on the Ball renderer.
+					GameObject.Find("PlayerBall").collider.material = ballmat;
+					GameObject.Find("Ball").renderer.material = ballmatBounce;
+					BounceButtonText = "Roll";
+				}
+				else if (BounceButtonText == "Roll")
+				{
+					// A null material brings back the collider's default friction and bounce.
+					GameObject.Find("PlayerBall").collider.material = null;
+					GameObject.Find("Ball").renderer.material = ballmatNormal;
+					BounceButtonText = "Bounce";
+				}
+			}
+			if (GUI.Button(new Rect((float)(Screen.width - ButtonWidth - 10), (float)((Screen.height - ButtonHeight) / 2), ButtonWidth, ButtonHeight), RightButTexture))
+			{
+				AccRight();
+			}
+			if (GUI.Button(new Rect(10f, (float)((Screen.height - ButtonHeight) / 2), ButtonWidth, ButtonHeight), LeftButTexture))
+			{
+				AccLeft();
+			}
+		}
+	}
+
+	public virtual void GravityOff()
+	{
+	}
+
+	public virtual void AccRight()
+	{
+		float num;
+		Vector3 velocity;
+		float z6;
+		Vector3 vector4;
+		float z7;
+		Vector3 vector5;
+		float num2;
+		Vector3 velocity3;
+		// One overlap at radius 3.3 counts only the ball itself, so the ball is away from any
+		// other collider.
+		if (Physics.OverlapSphere(GameObject.Find("PlayerBall").transform.position, 3.3f).Length == 1)
+		{
+			// Integer division: 200 / 120 gives 1, times 2 is 2, so the push here is 2 units.
+			num = GameObject.Find("PlayerBall").rigidbody.velocity.x - (float)(basespeed / 120 * rollspeed);
+			velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
+			float z5;
+			velocity.x = z5 = num;
+			Vector3 vector3;
+			GameObject.Find("PlayerBall").rigidbody.velocity = vector3 = velocity;
+			// Each press also adds 2 downward.
+			z6 = GameObject.Find("PlayerBall").rigidbody.velocity.y - 2f;
+			vector4 = GameObject.Find("PlayerBall").rigidbody.velocity;
+			float y6;
+			vector4.y = y6 = z6;
+			Vector3 vector6;
+			GameObject.Find("PlayerBall").rigidbody.velocity = vector6 = vector4;
+		}
+		else
+		{
+			// Presses have no effect once speed is over 45.
+			if (!(GameObject.Find("PlayerBall").rigidbody.velocity.magnitude <= (float)speedCap))
+			{
+				return;
+			}
+			// Integer math: 200 / 40 gives 5, times 2 is 10, five times the other branch.
+			z7 = GameObject.Find("PlayerBall").rigidbody.velocity.x - (float)(basespeed / 40 * rollspeed);
+			vector5 = GameObject.Find("PlayerBall").rigidbody.velocity;
+			float x7;
+			vector5.x = x7 = z7;
+			Vector3 vector7;
+			GameObject.Find("PlayerBall").rigidbody.velocity = vector7 = vector5;
+			num2 = GameObject.Find("PlayerBall").rigidbody.velocity.y - 2f;
+			velocity3 = GameObject.Find("PlayerBall").rigidbody.velocity;
+			float z5;
+			velocity3.y = z5 = num2;
+			Vector3 vector3;
+			GameObject.Find("PlayerBall").rigidbody.velocity = vector3 = velocity3;
+		}
+	}
+
+	public virtual void AccLeft()
+	{
+		float num;
+		Vector3 velocity;
+		float z6;
+		Vector3 vector4;
+		float z7;
+		Vector3 vector5;
+		float num2;
+		Vector3 velocity3;
+		if (Physics.OverlapSphere(GameObject.Find("PlayerBall").transform.position, 3.3f).Length == 1)
+		{
+			// Mirror of AccRight: 2 units added on x.
+			num = GameObject.Find("PlayerBall").rigidbody.velocity.x + (float)(basespeed / 120 * rollspeed);
+			velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
+			float z5;
+			velocity.x = z5 = num;
+			Vector3 vector3;
+			GameObject.Find("PlayerBall").rigidbody.velocity = vector3 = velocity;
+			z6 = GameObject.Find("PlayerBall").rigidbody.velocity.y - 2f;
+			vector4 = GameObject.Find("PlayerBall").rigidbody.velocity;
+			float y6;
+			vector4.y = y6 = z6;
+			Vector3 vector6;
+			GameObject.Find("PlayerBall").rigidbody.velocity = vector6 = vector4;
+		}
+		else
+		{
+			if (!(GameObject.Find("PlayerBall").rigidbody.velocity.magnitude <= (float)speedCap))
+			{
+				return;
+			}
+			// Mirror of AccRight: 10 units on x, only while speed is within the cap.
+			z7 = GameObject.Find("PlayerBall").rigidbody.velocity.x + (float)(basespeed / 40 * rollspeed);
+			vector5 = GameObject.Find("PlayerBall").rigidbody.velocity;
+			float x7;
+			vector5.x = x7 = z7;
+			Vector3 vector7;
+			GameObject.Find("PlayerBall").rigidbody.velocity = vector7 = vector5;
+			num2 = GameObject.Find("PlayerBall").rigidbody.velocity.y - 2f;
+			velocity3 = GameObject.Find("PlayerBall").rigidbody.velocity;
+			float z5;
+			velocity3.y = z5 = num2;
+			Vector3 vector3;
+			GameObject.Find("PlayerBall").rigidbody.velocity = vector3 = velocity3;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

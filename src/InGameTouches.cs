@@ -1,0 +1,47 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class InGameTouches : MonoBehaviour
+{
+	public InGameTouches()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void FixedUpdate()
+	{
+		RaycastHit hit = default(RaycastHit);
+		Ray ray;
+		int i = 0;
+		Touch[] touches = Input.touches;
+		// Touches are read in FixedUpdate, so a Began phase may be missed or seen twice when
+		// physics steps differ from frames.
+		for (int j = touches.Length; i < j; i++)
+		{
+			// This needs a Camera on the same object.
+			ray = camera.ScreenPointToRay((Vector3)touches[i].position);
+			if (touches[i].phase == TouchPhase.Began && Physics.Raycast(ray, out hit))
+			{
+				// Only colliders tagged allowtouch get the touched message; other hits are
+				// skipped.
+				if (hit.collider.gameObject.tag == "allowtouch")
+				{
+					hit.collider.gameObject.SendMessage("touched");
+				}
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

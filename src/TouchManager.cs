@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Has no members, so attaching it adds no behaviour.
+/// </summary>
+[System.Serializable]
+public class TouchManager : MonoBehaviour {
+	
+
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+[System.Serializable]
+public class _DevelopNotes : MonoBehaviour {
+
+	/// <summary>
+	/// Empty component with no fields and no behaviour.
+	/// </summary>
+	public _DevelopNotes()
+	{
+	}
+	// Use this for initialization
+	public virtual void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+	
+	}
+
+	public virtual void Main()
+	{
+	}
+}
