@@ -26,6 +26,7 @@ public class GameScore : MonoBehaviour {
 	
 	public virtual void setPoint(int point)
 	{
+		ScorePoint = point;
 	}
 	
 	/// <summary>

@@ -107,6 +107,7 @@ public class InGameButtons : MonoBehaviour
 
 	public virtual void GravityOff()
 	{
+		GameObject.Find("PlayerBall").rigidbody.useGravity = false;
 	}
 
 	public virtual void AccRight()

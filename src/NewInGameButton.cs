@@ -86,6 +86,7 @@ public class NewInGameButton : MonoBehaviour
 	
 	public virtual void GravityOff()
 	{
+		GameObject.Find("PlayerBall").rigidbody.useGravity = false;
 	}
 	
 	public virtual void Main()

@@ -106,7 +106,7 @@ public partial class WWGUIControl : MonoBehaviour
 		}
 
 		// Every block spawns at x 25, z 0, 30 units above the camera.
-		Instantiate(curBlock, new Vector3(25, Camera.main.transform.position.y + 30, 0), new Quaternion());
+		currentBlock = (Transform)Instantiate(curBlock, new Vector3(25, Camera.main.transform.position.y + 30, 0), new Quaternion());
 		
 		yield return new WaitForSeconds(1.0f);
 	}
