@@ -50,13 +50,48 @@ public abstract class Scene
 		return ball.AddComponent<Rigidbody>();
 	}
 
-	/// <summary>A trigger box at x holding T.</summary>
-	protected static T Trigger<T>(float x = 0) where T : Component
+	protected static GameObject Box(string name, float x, float y = 0, float z = 0)
 	{
-		GameObject g = new GameObject(typeof(T).Name);
-		g.AddComponent<BoxCollider>().isTrigger = true;
-		g.transform.position = new Vector3(x, 0, 0);
-		return g.AddComponent<T>();
+		GameObject g = new GameObject(name);
+		g.AddComponent<BoxCollider>();
+		g.transform.position = new Vector3(x, y, z);
+		return g;
+	}
+
+	/// <summary>A trigger box at x holding the component.</summary>
+	protected static Component Trigger(Type type, float x = 0)
+	{
+		GameObject g = Box(type.Name, x);
+		g.GetComponent<BoxCollider>().isTrigger = true;
+		return g.AddComponent(type);
+	}
+
+	protected static T Trigger<T>(float x = 0) where T : Component { return (T)Trigger(typeof(T), x); }
+
+	/// <summary>"Main Camera", tagged "MainCamera", at the origin looking along z.</summary>
+	protected static GameObject MainCamera(params Type[] components)
+	{
+		GameObject cam = Obj("Main Camera", typeof(Camera));
+		cam.tag = "MainCamera";
+		foreach (Type t in components)
+			cam.AddComponent(t);
+		return cam;
+	}
+
+	/// <summary>One frame with a single touch in the given phase at the screen point of a world position.</summary>
+	protected static void Touch(TouchPhase phase, Vector3 world, Vector2 delta = default(Vector2))
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint(world);
+		Input.touches = new[] { new UnityEngine.Touch { phase = phase, position = new Vector2(p.x, p.y), deltaPosition = delta } };
+		Engine.Frame();
+		Input.touches = new UnityEngine.Touch[0];
+	}
+
+	protected static void Near(Vector3 v, float x, float y, float z)
+	{
+		Assert.Equal(x, v.x, 3);
+		Assert.Equal(y, v.y, 3);
+		Assert.Equal(z, v.z, 3);
 	}
 
 	protected static void Frames(int n, float dt = 0.02f)
