@@ -309,10 +309,10 @@ public class LevelTests : Scene
 		GameObject other = Box("Other", 3, 0, 10);
 		other.AddComponent<Renderer>();
 		other.AddComponent<MagnetScript>();
-		Touch(TouchPhase.Moved, magnet.transform.position);
-		Touch(TouchPhase.Began, other.transform.position);
+		Touch(TouchPhase.Moved, magnet);
+		Touch(TouchPhase.Began, other);
 		Assert.True(magnet && other);
-		Touch(TouchPhase.Began, magnet.transform.position);
+		Touch(TouchPhase.Began, magnet);
 		Assert.False(magnet);
 	}
 

@@ -78,13 +78,19 @@ public abstract class Scene
 		return cam;
 	}
 
-	/// <summary>One frame with a single touch in the given phase at the screen point of a world position.</summary>
-	protected static void Touch(TouchPhase phase, Vector3 world, Vector2 delta = default(Vector2))
+	/// <summary>One frame with a single touch in the given phase at a screen point.</summary>
+	protected static void Touch(TouchPhase phase, Vector2 at, Vector2 delta = default(Vector2))
 	{
-		Vector3 p = Camera.main.WorldToScreenPoint(world);
-		Input.touches = new[] { new UnityEngine.Touch { phase = phase, position = new Vector2(p.x, p.y), deltaPosition = delta } };
+		Input.touches = new[] { new UnityEngine.Touch { phase = phase, position = at, deltaPosition = delta } };
 		Engine.Frame();
 		Input.touches = new UnityEngine.Touch[0];
+	}
+
+	/// <summary>One frame with a single touch where the main camera shows the object.</summary>
+	protected static void Touch(TouchPhase phase, GameObject on)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint(on.transform.position);
+		Touch(phase, new Vector2(p.x, p.y));
 	}
 
 	protected static void Near(Vector3 v, float x, float y, float z)
