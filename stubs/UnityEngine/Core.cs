@@ -108,7 +108,7 @@ namespace UnityEngine
 
 	public class Component : Object
 	{
-		internal bool awake, started;
+		internal bool awakeCalled, startCalled;
 
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
@@ -129,7 +129,7 @@ namespace UnityEngine
 		internal Component Clone()
 		{
 			Component c = (Component)MemberwiseClone();
-			c.awake = c.started = false;
+			c.awakeCalled = c.startCalled = false;
 			return c;
 		}
 	}

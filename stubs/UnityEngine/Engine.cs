@@ -39,15 +39,15 @@ namespace UnityEngine
 			Time.now += Time.deltaTime;
 			Input.Step();
 			foreach (MonoBehaviour b in Live<MonoBehaviour>())
-				if (!b.awake)
+				if (!b.awakeCalled)
 				{
-					b.awake = true;
+					b.awakeCalled = true;
 					Call(b, "Awake");
 				}
 			foreach (MonoBehaviour b in Live<MonoBehaviour>())
-				if (!b.started && b.enabled)
+				if (!b.startCalled && b.enabled)
 				{
-					b.started = true;
+					b.startCalled = true;
 					Call(b, "Start");
 				}
 			if (Time.timeScale > 0)
@@ -144,7 +144,7 @@ namespace UnityEngine
 		private static void Each(string message)
 		{
 			foreach (MonoBehaviour b in Live<MonoBehaviour>())
-				if (b.enabled && b.started && b.gameObject.live)
+				if (b.enabled && b.startCalled && b.gameObject.live)
 					Call(b, message);
 		}
 
