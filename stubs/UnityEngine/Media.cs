@@ -94,7 +94,12 @@ namespace UnityEngine
 			return r.Rotate(new Vector3(0, 0, 1)) + r.Rotate(new Vector3(1, 0, 0)) * sx + r.Rotate(new Vector3(0, 1, 0)) * sy;
 		}
 
-		public Ray ScreenPointToRay(Vector3 p) { return new Ray(transform.position + Direction(p) * 0.3f, Direction(p)); }
+		/// <summary>From the near plane (0.3 in front) through the screen point.</summary>
+		public Ray ScreenPointToRay(Vector3 p)
+		{
+			Vector3 d = Direction(p);
+			return new Ray(transform.position + d * 0.3f, d);
+		}
 		public Vector3 ScreenToWorldPoint(Vector3 p) { return transform.position + Direction(p) * p.z; }
 
 		public Vector3 WorldToScreenPoint(Vector3 p)
