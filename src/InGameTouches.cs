@@ -13,18 +13,16 @@ public class InGameTouches : MonoBehaviour
 	{
 	}
 
-	public virtual void Update()
+	public virtual void FixedUpdate()
 	{
 	}
 
-	public virtual void FixedUpdate()
+	public virtual void Update()
 	{
 		RaycastHit hit = default(RaycastHit);
 		Ray ray;
 		int i = 0;
 		Touch[] touches = Input.touches;
-		// Touches are read in FixedUpdate, so a Began phase may be missed or seen twice when
-		// physics steps differ from frames.
 		for (int j = touches.Length; i < j; i++)
 		{
 			// This needs a Camera on the same object.

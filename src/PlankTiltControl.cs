@@ -20,9 +20,8 @@ public class PlankTiltControl : MonoBehaviour
 
 	public virtual void Start()
 	{
-        // Overrides the constructor default; an unsaved "TiltSpeed" reads 0, so the plank will not
-        // move.
-        sensitivity = PlayerPrefs.GetFloat("TiltSpeed");
+        // An unsaved "TiltSpeed" keeps the constructor default.
+        sensitivity = PlayerPrefs.GetFloat("TiltSpeed", sensitivity);
 	}
 
 	public virtual void Update()
@@ -33,15 +32,14 @@ public class PlankTiltControl : MonoBehaviour
 			transform.Rotate(0, 0, Input.acceleration.y*-1*sensitivity);
 			return;
 		}
-		// Just past the limit a bias of 0.5 then 1 pushes back; beyond rotatefreedom+5 on either
-		// side no branch rotates.
+		// Just past the limit a bias of 0.5, then 1 from rotatefreedom+2 on, pushes back toward it.
 		if (!(this.transform.eulerAngles.z > rotatefreedom + 2))
 			transform.Rotate(0, 0, (Input.acceleration.y*-1 - 0.5f)*sensitivity);
-		else if (!(this.transform.eulerAngles.z > rotatefreedom + 5))
+		else if (!(this.transform.eulerAngles.z > 180))
 			transform.Rotate(0, 0, (Input.acceleration.y*-1 - 1)*sensitivity);
 		else if (!(this.transform.eulerAngles.z < 360 - rotatefreedom - 2))
 			transform.Rotate(0, 0, (Input.acceleration.y*-1 + 0.5f)*sensitivity);
-		else if (!(this.transform.eulerAngles.z < 360 - rotatefreedom - 5))
+		else
 			transform.Rotate(0, 0, (Input.acceleration.y*-1 + 1)*sensitivity);
 	}
 
@@ -49,7 +47,7 @@ public class PlankTiltControl : MonoBehaviour
     
     public virtual void UpdateSensitivty()
     {
-        sensitivity = PlayerPrefs.GetFloat("TiltSpeed");
+        sensitivity = PlayerPrefs.GetFloat("TiltSpeed", sensitivity);
     }
 
 	public virtual void SetSensitivty(float sense)

@@ -74,7 +74,7 @@ public class SettingsButtons : MonoBehaviour
 		bool trigger = true;
 		if (showButtons == trigger)
 		{
-	        // Up/down steps of 0.1 have no bounds, so sensitivity can go to zero or negative.
+	        // Up/down steps of 0.1; down stops at 0.1, as zero or less would freeze or invert the tilt.
 	        if (GUI.Button(new Rect(Screen.width - ButtonWidth * 2 - 10, (Screen.height - ButtonHeight / 2.1f) / 1, ButtonWidth, ButtonHeight / 2.1f), UpPict))
 	        {
 	            this.currentsen += 0.1f;
@@ -91,7 +91,7 @@ public class SettingsButtons : MonoBehaviour
 	        
 	        if (GUI.Button(new Rect(ButtonWidth - 10, (Screen.height - ButtonHeight / 2.1f) / 1, ButtonWidth, ButtonHeight / 2.1f), downPict))
 	        {
-	            this.currentsen -= 0.1f;
+	            this.currentsen = Math.Max(0.1f, this.currentsen - 0.1f);
 	            
 	            // set Progress Text
                 ((TextMesh)(GameObject.Find("TipText").GetComponent(typeof(TextMesh)))).text = "Sensitivity: " + currentsen.ToString("f1");

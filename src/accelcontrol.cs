@@ -10,9 +10,9 @@ public class accelcontrol : MonoBehaviour
 	public float speed = 10f;
 	public float rotationSpeed = 100f;
 
-	public int prex;
-	public int prey;
-	public int prez;
+	public float prex;
+	public float prey;
+	public float prez;
 	public float tiltlimit = 0.1f;
 
 	public int yfreedom = 15;
@@ -25,8 +25,7 @@ public class accelcontrol : MonoBehaviour
 	public void Update ()
 	{
 
-		// prex keeps the last reading truncated to an int, so a reading of 0.9 stores 0. A tilt of
-		// 0.3 then passes the 0.1 limit.
+		// Turns only on a frame whose reading differs from the last one by tiltlimit or more.
 		if (Mathf.Abs(prex - Input.acceleration.x) >= tiltlimit) {
 			if(this.transform.eulerAngles.x >= (360-xfreedom) || this.transform.eulerAngles.x <= xfreedom){
 				this.transform.Rotate(Input.acceleration.x, 0, 0);
@@ -57,9 +56,9 @@ public class accelcontrol : MonoBehaviour
 
 
 
-	prex = (int)Input.acceleration.x;
-	prey = (int)Input.acceleration.y;
-	prez = (int)Input.acceleration.z;
+	prex = Input.acceleration.x;
+	prey = Input.acceleration.y;
+	prez = Input.acceleration.z;
 		
 }
 

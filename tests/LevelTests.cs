@@ -312,6 +312,7 @@ public class LevelTests : Scene
 		Touch(TouchPhase.Moved, magnet);
 		Touch(TouchPhase.Began, other);
 		Assert.True(magnet && other);
+		Time.timeScale = 0; // a frame with no physics step
 		Touch(TouchPhase.Began, magnet);
 		Assert.False(magnet);
 	}

@@ -244,6 +244,13 @@ public class MenuTests : Scene
 		plank.SendMessage("UpdateSensitivty");
 		Engine.Frame();
 		Assert.Equal(358.5f, plank.transform.eulerAngles.z, 2);
+		Near(acc.eulerAngles, 0.3f, 0, 0.5f);
+		PlayerPrefs.DeleteAll();
+		plank.SendMessage("UpdateSensitivty");
+		Transform unsaved = Add<PlankTiltControl>("Unsaved").transform;
+		Engine.Frame();
+		Assert.Equal(358f, plank.transform.eulerAngles.z, 2);
+		Assert.Equal(359.5f, unsaved.eulerAngles.z, 2);
 	}
 
 	[Theory]
@@ -251,7 +258,8 @@ public class MenuTests : Scene
 	[InlineData(24, 22)]
 	[InlineData(339, 340)]
 	[InlineData(336, 338)]
-	[InlineData(30, 30)]
+	[InlineData(30, 28)]
+	[InlineData(330, 332)]
 	public void PlankIsPushedBackJustPastItsFreedom(float start, float end)
 	{
 		PlayerPrefs.SetFloat("TiltSpeed", 2);

@@ -81,7 +81,7 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) { return store.ContainsKey(key); }
 		public static int GetInt(string key) { return store.TryGetValue(key, out object v) && v is int i ? i : 0; }
-		public static float GetFloat(string key) { return store.TryGetValue(key, out object v) && v is float f ? f : 0; }
+		public static float GetFloat(string key, float defaultValue = 0) { return store.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
 		public static string GetString(string key) { return store.TryGetValue(key, out object v) && v is string s ? s : ""; }
 		public static void SetInt(string key, int value) { store[key] = value; }
 		public static void SetFloat(string key, float value) { store[key] = value; }
