@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class GameData : MonoBehaviour
@@ -27,14 +26,14 @@ public class GameData : MonoBehaviour
 			{
 				// Keys look like Tut1Acc and Tut1Stars; GameScript builds the same keys from level
 				// names.
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Tut", (object)num), "Acc"), 0);
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Tut", (object)num), "Stars"), 0);
+				PlayerPrefs.SetInt("Tut" + num + "Acc", 0);
+				PlayerPrefs.SetInt("Tut" + num + "Stars", 0);
 			}
 			num = 1;
 			for (; num <= numbOGameLvl; num++)
 			{
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Game", (object)num), "Acc"), 0);
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Game", (object)num), "Stars"), 0);
+				PlayerPrefs.SetInt("Game" + num + "Acc", 0);
+				PlayerPrefs.SetInt("Game" + num + "Stars", 0);
 			}
 			// Default tilt sensitivity is 4, shown with one decimal place by showsens.
 			PlayerPrefs.SetFloat("TiltSpeed", 4f);
@@ -52,13 +51,13 @@ public class GameData : MonoBehaviour
 		int num2 = 1;
 		for (; num2 <= numbOTutLvl; num2++)
 		{
-			num += PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Tut", (object)num2), "Stars"));
+			num += PlayerPrefs.GetInt("Tut" + num2 + "Stars");
 		}
 		num2 = 1;
 		// With 6 tutorial and 40 game levels, at most 46 keys are summed.
 		for (; num2 <= numbOGameLvl; num2++)
 		{
-			num += PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Game", (object)num2), "Stars"));
+			num += PlayerPrefs.GetInt("Game" + num2 + "Stars");
 		}
 		PlayerPrefs.SetInt("TotalStar", num);
 	}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 [System.Serializable]
 public class GameScore : MonoBehaviour {
 	public GUIText ScoreBoard;
@@ -15,8 +14,8 @@ public class GameScore : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 		// Redraws every frame. HighScore is saved the moment it is exceeded, not at game end.
-		ScoreBoard.text = RuntimeServices.op_Addition(string.Empty, ScorePoint);
-		Debug.Log(RuntimeServices.op_Addition("Player HighScore: ", PlayerPrefs.GetInt("HighScore")));
+		ScoreBoard.text = ScorePoint.ToString();
+		Debug.Log("Player HighScore: " + PlayerPrefs.GetInt("HighScore"));
 		if(ScorePoint > PlayerPrefs.GetInt("HighScore"))
 		{
 			PlayerPrefs.SetInt("HighScore",ScorePoint);

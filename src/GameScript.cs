@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class GameScript : MonoBehaviour
@@ -189,7 +187,7 @@ public class GameScript : MonoBehaviour
 	public virtual void addStar()
 	{
 		StarsCollected++;
-		ChangeTipText(RuntimeServices.op_Addition("Stars Collected: ", (object)StarsCollected));
+		ChangeTipText("Stars Collected: " + StarsCollected);
 	}
 
 	public virtual void reloadLevel()
@@ -199,7 +197,7 @@ public class GameScript : MonoBehaviour
 
 	public virtual void showsens()
 	{
-		ChangeTipText(RuntimeServices.op_Addition("Sensitivity: ", PlayerPrefs.GetFloat("TiltSpeed").ToString("f1")));
+		ChangeTipText("Sensitivity: " + PlayerPrefs.GetFloat("TiltSpeed").ToString("f1"));
 	}
 
 	public virtual void loadnextlevel()
@@ -233,7 +231,7 @@ public class GameScript : MonoBehaviour
 			ChangeTipText("Well Done 3 Stars");
 		}
 		// The key is the next level's name followed by Acc, the same form GameData writes.
-		if (PlayerPrefs.GetInt(RuntimeServices.op_Addition(NextLevelName, "Acc")) == 0)
+		if (PlayerPrefs.GetInt(NextLevelName + "Acc") == 0)
 		{
 			NextLevelText = "Next Level";
 		}
@@ -302,16 +300,16 @@ public class GameScript : MonoBehaviour
 	{
 		bool flag = true;
 		// Only keys that GameData created are written, so an unknown next level is never added.
-		if (PlayerPrefs.HasKey(RuntimeServices.op_Addition(NextLevelName, "Acc")) == flag)
+		if (PlayerPrefs.HasKey(NextLevelName + "Acc") == flag)
 		{
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(NextLevelName, "Acc"), 1);
+			PlayerPrefs.SetInt(NextLevelName + "Acc", 1);
 		}
 		// Stars are saved only when the new count beats the stored one; a worse replay keeps the
 		// old best.
-		if (PlayerPrefs.HasKey(RuntimeServices.op_Addition(CurrentLevelName, "Stars")) == flag && PlayerPrefs.GetInt(RuntimeServices.op_Addition(CurrentLevelName, "Stars")) < StarsCollected)
+		if (PlayerPrefs.HasKey(CurrentLevelName + "Stars") == flag && PlayerPrefs.GetInt(CurrentLevelName + "Stars") < StarsCollected)
 		{
 			print("recording stars");
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(CurrentLevelName, "Stars"), StarsCollected);
+			PlayerPrefs.SetInt(CurrentLevelName + "Stars", StarsCollected);
 		}
 	}
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 [System.Serializable]
 public class HomeTarget : MonoBehaviour {
 	
@@ -38,7 +37,7 @@ public class HomeTarget : MonoBehaviour {
 	
 	public virtual void Launch()
 	{
-		Debug.Log(RuntimeServices.op_Addition("Distance is: ", Vector3.Distance(((Component)(this)).transform.position, mytarget.position)));
+		Debug.Log("Distance is: " + Vector3.Distance(transform.position, mytarget.position));
 		Fired = true;
 	}
 	

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 [System.Serializable]
 public class TouchButtonControls : MonoBehaviour {
 	public Font myFont;
@@ -78,7 +77,7 @@ public class TouchButtonControls : MonoBehaviour {
 						if(PlayerPrefs.GetInt("TotalStar") < 42)
 						{
 							// With 30 stars this reads "You only have: 30//42stars".
-							MSGText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You only have: ", PlayerPrefs.GetInt("TotalStar")), "//42"), "stars");
+							MSGText = "You only have: " + PlayerPrefs.GetInt("TotalStar") + "//42stars";
 							showMSG = true;
 						}
 						else
@@ -90,7 +89,7 @@ public class TouchButtonControls : MonoBehaviour {
 					{
 						if(PlayerPrefs.GetInt("TotalStar") < 84)
 						{
-							MSGText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You only have: ", PlayerPrefs.GetInt("TotalStar")), "//84"), "stars");
+							MSGText = "You only have: " + PlayerPrefs.GetInt("TotalStar") + "//84stars";
 							showMSG = true;
 						}
 						else
@@ -102,7 +101,7 @@ public class TouchButtonControls : MonoBehaviour {
 					{
 						if(PlayerPrefs.GetInt("TotalStar") < 123)
 						{
-							MSGText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You only have: ", PlayerPrefs.GetInt("TotalStar")), "//123"), "stars");
+							MSGText = "You only have: " + PlayerPrefs.GetInt("TotalStar") + "//123stars";
 							showMSG = true;
 						}
 						else
