@@ -25,12 +25,9 @@ public class BackgroundTiltControl : MonoBehaviour
 		if (transform.eulerAngles.y >= 360 - rotatefreedom || !(transform.eulerAngles.y > rotatefreedom))
 		{
 			transform.Rotate(0, 0, -Input.acceleration.y * sensitivity);
-			float num = transform.position.z + Input.acceleration.y * sensitivity;
 			Vector3 position = transform.position;
-			float z3;
-			position.z = z3 = num;
-			Vector3 vector3;
-			transform.position = vector3 = position;
+			position.z = position.z + Input.acceleration.y * sensitivity;
+			transform.position = position;
 		}
 		else if (!(transform.eulerAngles.y > rotatefreedom + 5))
 		{

@@ -80,21 +80,13 @@ public class GameScript : MonoBehaviour
 		GameObject.Find("PlayerBall").rigidbody.useGravity = false;
 		// Half the sideways speed is dropped before the upward push so the ball rises more
 		// steeply.
-		float num = GameObject.Find("PlayerBall").rigidbody.velocity.x * 0.5f;
 		Vector3 velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
-		float z5;
-		float x5;
-		velocity.x = x5 = (z5 = num);
-		Vector3 vector5;
-		GameObject.Find("PlayerBall").rigidbody.velocity = vector5 = velocity;
-		float z8;
+		velocity.x = velocity.x * 0.5f;
+		GameObject.Find("PlayerBall").rigidbody.velocity = velocity;
 		// Adds 100 upward; for example, a velocity of (10, 5) becomes (5, 105).
-		float x7 = z8 = GameObject.Find("PlayerBall").rigidbody.velocity.y + 100f;
 		Vector3 velocity2 = GameObject.Find("PlayerBall").rigidbody.velocity;
-		float z10;
-		velocity2.y = z10 = x7;
-		Vector3 vector6;
-		GameObject.Find("PlayerBall").rigidbody.velocity = vector6 = velocity2;
+		velocity2.y = velocity2.y + 100f;
+		GameObject.Find("PlayerBall").rigidbody.velocity = velocity2;
 		yield return new WaitForSeconds(2f);
 		GameObject.Find("PlayerBall").rigidbody.useGravity = true;
 	}
@@ -104,43 +96,25 @@ public class GameScript : MonoBehaviour
 	/// </summary>
 	public virtual void BoostDown()
 	{
-		float num = GameObject.Find("PlayerBall").rigidbody.velocity.x * 0.5f;
 		Vector3 velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
-		float x5;
-		float z5;
-		float x6;
-		Vector3 velocity2;
-		float z8;
-		velocity.x = z8 = (x6 = (z5 = num));
-		Vector3 vector3;
-		GameObject.Find("PlayerBall").rigidbody.velocity = vector3 = velocity;
-		x5 = GameObject.Find("PlayerBall").rigidbody.velocity.y - 100f;
-		velocity2 = GameObject.Find("PlayerBall").rigidbody.velocity;
-		float z6;
-		velocity2.y = z6 = x5;
-		Vector3 vector4;
-		GameObject.Find("PlayerBall").rigidbody.velocity = vector4 = velocity2;
+		velocity.x = velocity.x * 0.5f;
+		GameObject.Find("PlayerBall").rigidbody.velocity = velocity;
+		Vector3 velocity2 = GameObject.Find("PlayerBall").rigidbody.velocity;
+		velocity2.y = velocity2.y - 100f;
+		GameObject.Find("PlayerBall").rigidbody.velocity = velocity2;
 	}
 
 	public virtual IEnumerator BoostRight()
 	{
 		GameObject.Find("PlayerBall").rigidbody.useGravity = false;
 		// Vertical speed is halved before the sideways push.
-		float num = GameObject.Find("PlayerBall").rigidbody.velocity.y * 0.5f;
 		Vector3 velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
-		float z5;
-		float x5;
-		velocity.y = x5 = (z5 = num);
-		Vector3 vector5;
-		GameObject.Find("PlayerBall").rigidbody.velocity = vector5 = velocity;
-		float z8;
+		velocity.y = velocity.y * 0.5f;
+		GameObject.Find("PlayerBall").rigidbody.velocity = velocity;
 		// The right boost subtracts 100 on x, so right here means negative x.
-		float x7 = z8 = GameObject.Find("PlayerBall").rigidbody.velocity.x - 100f;
 		Vector3 velocity2 = GameObject.Find("PlayerBall").rigidbody.velocity;
-		float z10;
-		velocity2.x = z10 = x7;
-		Vector3 vector6;
-		GameObject.Find("PlayerBall").rigidbody.velocity = vector6 = velocity2;
+		velocity2.x = velocity2.x - 100f;
+		GameObject.Find("PlayerBall").rigidbody.velocity = velocity2;
 		yield return new WaitForSeconds(2f);
 		GameObject.Find("PlayerBall").rigidbody.useGravity = true;
 	}
@@ -148,21 +122,13 @@ public class GameScript : MonoBehaviour
 	public virtual IEnumerator BoostLeft()
 	{
 		GameObject.Find("PlayerBall").rigidbody.useGravity = false;
-		float num = GameObject.Find("PlayerBall").rigidbody.velocity.y * 0.5f;
 		Vector3 velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
-		float z5;
-		float x5;
-		velocity.y = x5 = (z5 = num);
-		Vector3 vector5;
-		GameObject.Find("PlayerBall").rigidbody.velocity = vector5 = velocity;
-		float z8;
+		velocity.y = velocity.y * 0.5f;
+		GameObject.Find("PlayerBall").rigidbody.velocity = velocity;
 		// The left boost adds 100 on x, the mirror of BoostRight.
-		float x7 = z8 = GameObject.Find("PlayerBall").rigidbody.velocity.x + 100f;
 		Vector3 velocity2 = GameObject.Find("PlayerBall").rigidbody.velocity;
-		float z10;
-		velocity2.x = z10 = x7;
-		Vector3 vector6;
-		GameObject.Find("PlayerBall").rigidbody.velocity = vector6 = velocity2;
+		velocity2.x = velocity2.x + 100f;
+		GameObject.Find("PlayerBall").rigidbody.velocity = velocity2;
 		yield return new WaitForSeconds(2f);
 		GameObject.Find("PlayerBall").rigidbody.useGravity = true;
 	}

@@ -110,32 +110,18 @@ public class InGameButtons : MonoBehaviour
 
 	public virtual void AccRight()
 	{
-		float num;
-		Vector3 velocity;
-		float z6;
-		Vector3 vector4;
-		float z7;
-		Vector3 vector5;
-		float num2;
-		Vector3 velocity3;
 		// One overlap at radius 3.3 counts only the ball itself, so the ball is away from any
 		// other collider.
 		if (Physics.OverlapSphere(GameObject.Find("PlayerBall").transform.position, 3.3f).Length == 1)
 		{
 			// Integer division: 200 / 120 gives 1, times 2 is 2, so the push here is 2 units.
-			num = GameObject.Find("PlayerBall").rigidbody.velocity.x - (float)(basespeed / 120 * rollspeed);
-			velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
-			float z5;
-			velocity.x = z5 = num;
-			Vector3 vector3;
-			GameObject.Find("PlayerBall").rigidbody.velocity = vector3 = velocity;
+			Vector3 velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
+			velocity.x = velocity.x - basespeed / 120 * rollspeed;
+			GameObject.Find("PlayerBall").rigidbody.velocity = velocity;
 			// Each press also adds 2 downward.
-			z6 = GameObject.Find("PlayerBall").rigidbody.velocity.y - 2f;
-			vector4 = GameObject.Find("PlayerBall").rigidbody.velocity;
-			float y6;
-			vector4.y = y6 = z6;
-			Vector3 vector6;
-			GameObject.Find("PlayerBall").rigidbody.velocity = vector6 = vector4;
+			velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
+			velocity.y = velocity.y - 2f;
+			GameObject.Find("PlayerBall").rigidbody.velocity = velocity;
 		}
 		else
 		{
@@ -145,46 +131,26 @@ public class InGameButtons : MonoBehaviour
 				return;
 			}
 			// Integer math: 200 / 40 gives 5, times 2 is 10, five times the other branch.
-			z7 = GameObject.Find("PlayerBall").rigidbody.velocity.x - (float)(basespeed / 40 * rollspeed);
-			vector5 = GameObject.Find("PlayerBall").rigidbody.velocity;
-			float x7;
-			vector5.x = x7 = z7;
-			Vector3 vector7;
-			GameObject.Find("PlayerBall").rigidbody.velocity = vector7 = vector5;
-			num2 = GameObject.Find("PlayerBall").rigidbody.velocity.y - 2f;
-			velocity3 = GameObject.Find("PlayerBall").rigidbody.velocity;
-			float z5;
-			velocity3.y = z5 = num2;
-			Vector3 vector3;
-			GameObject.Find("PlayerBall").rigidbody.velocity = vector3 = velocity3;
+			Vector3 velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
+			velocity.x = velocity.x - basespeed / 40 * rollspeed;
+			GameObject.Find("PlayerBall").rigidbody.velocity = velocity;
+			velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
+			velocity.y = velocity.y - 2f;
+			GameObject.Find("PlayerBall").rigidbody.velocity = velocity;
 		}
 	}
 
 	public virtual void AccLeft()
 	{
-		float num;
-		Vector3 velocity;
-		float z6;
-		Vector3 vector4;
-		float z7;
-		Vector3 vector5;
-		float num2;
-		Vector3 velocity3;
 		if (Physics.OverlapSphere(GameObject.Find("PlayerBall").transform.position, 3.3f).Length == 1)
 		{
 			// Mirror of AccRight: 2 units added on x.
-			num = GameObject.Find("PlayerBall").rigidbody.velocity.x + (float)(basespeed / 120 * rollspeed);
+			Vector3 velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
+			velocity.x = velocity.x + basespeed / 120 * rollspeed;
+			GameObject.Find("PlayerBall").rigidbody.velocity = velocity;
 			velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
-			float z5;
-			velocity.x = z5 = num;
-			Vector3 vector3;
-			GameObject.Find("PlayerBall").rigidbody.velocity = vector3 = velocity;
-			z6 = GameObject.Find("PlayerBall").rigidbody.velocity.y - 2f;
-			vector4 = GameObject.Find("PlayerBall").rigidbody.velocity;
-			float y6;
-			vector4.y = y6 = z6;
-			Vector3 vector6;
-			GameObject.Find("PlayerBall").rigidbody.velocity = vector6 = vector4;
+			velocity.y = velocity.y - 2f;
+			GameObject.Find("PlayerBall").rigidbody.velocity = velocity;
 		}
 		else
 		{
@@ -193,18 +159,12 @@ public class InGameButtons : MonoBehaviour
 				return;
 			}
 			// Mirror of AccRight: 10 units on x, only while speed is within the cap.
-			z7 = GameObject.Find("PlayerBall").rigidbody.velocity.x + (float)(basespeed / 40 * rollspeed);
-			vector5 = GameObject.Find("PlayerBall").rigidbody.velocity;
-			float x7;
-			vector5.x = x7 = z7;
-			Vector3 vector7;
-			GameObject.Find("PlayerBall").rigidbody.velocity = vector7 = vector5;
-			num2 = GameObject.Find("PlayerBall").rigidbody.velocity.y - 2f;
-			velocity3 = GameObject.Find("PlayerBall").rigidbody.velocity;
-			float z5;
-			velocity3.y = z5 = num2;
-			Vector3 vector3;
-			GameObject.Find("PlayerBall").rigidbody.velocity = vector3 = velocity3;
+			Vector3 velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
+			velocity.x = velocity.x + basespeed / 40 * rollspeed;
+			GameObject.Find("PlayerBall").rigidbody.velocity = velocity;
+			velocity = GameObject.Find("PlayerBall").rigidbody.velocity;
+			velocity.y = velocity.y - 2f;
+			GameObject.Find("PlayerBall").rigidbody.velocity = velocity;
 		}
 	}
 
