@@ -25,8 +25,7 @@ public class AnimateTileScript : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool flag = true;
-		if (AllowAnimation == flag)
+		if (AllowAnimation)
 		{
 			// Texture scale oscillates between 0.7 and 1.1 on each axis, with the two axes a
 			// quarter period apart.

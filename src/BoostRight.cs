@@ -21,13 +21,12 @@ public class BoostRight : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider collision)
 	{
-		bool flag = true;
 		if (collision.transform.tag == "PlayerBall")
 		{
 			// GameScript runs BoostRight as a coroutine that turns off gravity for two seconds.
 			GameObject.Find("_GameMaster").GetComponent("GameScript").SendMessage("BoostRight");
 			// With UseOnce off the pad stays and can push the ball again on every entry.
-			if (UseOnce == flag)
+			if (UseOnce)
 			{
 				Destroy(gameObject);
 			}

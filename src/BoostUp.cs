@@ -21,13 +21,12 @@ public class BoostUp : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider collision)
 	{
-		bool flag = true;
 		if (collision.transform.tag == "PlayerBall")
 		{
 			// GameScript runs BoostUp as a coroutine that turns off gravity for two seconds.
 			GameObject.Find("_GameMaster").GetComponent("GameScript").SendMessage("BoostUp");
 			// With UseOnce off the pad stays and can push the ball again on every entry.
-			if (UseOnce == flag)
+			if (UseOnce)
 			{
 				Destroy(gameObject);
 			}

@@ -21,14 +21,13 @@ public class DiamondScript : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider collision)
 	{
-		bool flag = true;
 		if (collision.transform.tag == "PlayerBall")
 		{
 			// The diamond calls antiGravity, which adds 30 units of speed along the current
 			// heading.
 			GameObject.Find("_GameMaster").GetComponent("GameScript").SendMessage("antiGravity");
 			// With UseOnce off the diamond can be picked up again.
-			if (UseOnce == flag)
+			if (UseOnce)
 			{
 				Destroy(gameObject);
 			}

@@ -10,8 +10,7 @@ public class FaceTarget : MonoBehaviour {
 	}
 	// Update is called once per frame
 	public virtual void Update () {
-		bool isTrue = true;
-		if((targetlock == isTrue))
+		if(targetlock)
 		{
 			((Component)(this)).transform.LookAt(lookTarget);
 		}

@@ -264,15 +264,14 @@ public class GameScript : MonoBehaviour
 
 	public virtual void recordGameStats()
 	{
-		bool flag = true;
 		// Only keys that GameData created are written, so an unknown next level is never added.
-		if (PlayerPrefs.HasKey(NextLevelName + "Acc") == flag)
+		if (PlayerPrefs.HasKey(NextLevelName + "Acc"))
 		{
 			PlayerPrefs.SetInt(NextLevelName + "Acc", 1);
 		}
 		// Stars are saved only when the new count beats the stored one; a worse replay keeps the
 		// old best.
-		if (PlayerPrefs.HasKey(CurrentLevelName + "Stars") == flag && PlayerPrefs.GetInt(CurrentLevelName + "Stars") < StarsCollected)
+		if (PlayerPrefs.HasKey(CurrentLevelName + "Stars") && PlayerPrefs.GetInt(CurrentLevelName + "Stars") < StarsCollected)
 		{
 			print("recording stars");
 			PlayerPrefs.SetInt(CurrentLevelName + "Stars", StarsCollected);
@@ -286,8 +285,7 @@ public class GameScript : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
-		if (showW == flag)
+		if (showW)
 		{
 			// Win menu stacks three buttons, each a fifth of the screen high, at quarter, half and
 			// three-quarter height.
@@ -304,7 +302,7 @@ public class GameScript : MonoBehaviour
 				loadnextlevel();
 			}
 		}
-		if (showL == flag)
+		if (showL)
 		{
 			// The lose menu has two taller buttons, each three tenths of the screen high.
 			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.6f, (float)Screen.width * 0.5f, (float)Screen.height * 0.3f), BacktoMenuText))

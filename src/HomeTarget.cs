@@ -25,8 +25,7 @@ public class HomeTarget : MonoBehaviour {
 	}
 	// Update is called once per frame
 	public virtual void Update () {
-		bool isTrue = true;
-		if(Fired == isTrue)
+		if(Fired)
 		{
 			// AimVec is not normalized here, so speed scales with distance. At 10 units and speed
 			// 5, velocity heads toward 50. At 0.02 s per frame the Lerp covers 10% of the gap.

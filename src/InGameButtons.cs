@@ -68,9 +68,8 @@ public class InGameButtons : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.skin.font = myFont;
-		if (showButtons == flag)
+		if (showButtons)
 		{
 			if (GUI.Button(new Rect((float)Screen.width - (float)ButtonWidth * 1.5f - 10f, (float)((Screen.height - ButtonHeight - 20) * 1), ButtonWidth, ButtonHeight), BounceButtonText))
 			{

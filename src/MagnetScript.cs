@@ -23,8 +23,6 @@ public class MagnetScript : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-	    bool trigger = true;
-	    
 		Collider[] colArray= null;
 		
 		Rigidbody creature = null;
@@ -57,7 +55,7 @@ public class MagnetScript : MonoBehaviour
 			}
 		}
 
-		if (animateMat == trigger)
+		if (animateMat)
 		{
 			// Texture scale oscillates between 0.7 and 1.1 on each axis, out of phase.
 			float x = Mathf.Cos(Time.time) * 0.2f + 0.9f;

@@ -37,8 +37,7 @@ public class MsgTrigger : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool trigger = true;
-		if (showMSG == trigger)
+		if (showMSG)
 			 if (Screen.height <= 400)
 			 {
 			  // On short screens (400 px or less) the picture sits at the top, otherwise centred

@@ -50,8 +50,7 @@ public class NewInGameButton : MonoBehaviour
     
     public virtual void OnGUI()
 	{
-		bool trigger = true;
-		if (showButtons == trigger)
+		if (showButtons)
 		{
 	        if (GUI.Button(new Rect(Screen.width - ButtonWidth - 10, (Screen.height - ButtonHeight) / 2, ButtonWidth, ButtonHeight), BRightButtonText))
 	        {

@@ -71,8 +71,7 @@ public class SettingsButtons : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool trigger = true;
-		if (showButtons == trigger)
+		if (showButtons)
 		{
 	        // Up/down steps of 0.1; down stops at 0.1, as zero or less would freeze or invert the tilt.
 	        if (GUI.Button(new Rect(Screen.width - ButtonWidth * 2 - 10, (Screen.height - ButtonHeight / 2.1f) / 1, ButtonWidth, ButtonHeight / 2.1f), UpPict))

@@ -29,8 +29,7 @@ public class ShowLOGO : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool trigger = true;
-		if (showLOGO == trigger)
+		if (showLOGO)
 			 if (Screen.height <= 400)
 			 {
 				  GUI.DrawTexture(new Rect((Screen.width-LOGO.width) / 2, 0, LOGO.width, LOGO.height), LOGO);

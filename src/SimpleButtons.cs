@@ -46,8 +46,7 @@ public class SimpleButtons : MonoBehaviour
 			Application.LoadLevel("Menus");
 		}
 		
-    	bool trigger = true;
-    	if (showSkipButton == trigger)
+    	if (showSkipButton)
     	{
 		    if (GUI.Button(new Rect(Screen.width - (ButtonWidth + 10), Screen.height - ButtonHeight - 10, ButtonWidth, ButtonHeight), SkipButtonText))
 		    {

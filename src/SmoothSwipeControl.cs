@@ -20,13 +20,12 @@ public class SmoothSwipeControl : MonoBehaviour
 
 	public virtual void Update()
 	{
-	    bool trigger = true;
 		if (Input.touchCount == 1)
 		{
 			Touch touch1 = Input.touches[0];
 			// Jumps over 100 px between frames, such as the first frame of a new touch, are
 			// ignored to avoid snapping.
-			if (Mathf.Abs(prevTouch.y - touch1.position.y) < 100 && startTouch == trigger)
+			if (Mathf.Abs(prevTouch.y - touch1.position.y) < 100 && startTouch)
 			{
 				Vector3 holderPosition = GameObject.Find("Level_Holder").transform.position;
 				// Moves "Level_Holder" with the finger, scaled by deltaTime.

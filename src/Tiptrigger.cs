@@ -33,11 +33,10 @@ public class Tiptrigger : MonoBehaviour {
 	
 	public virtual void OnGUI()
 	{
-		bool isTrue = true;	
 		GUI.skin.font = myFont;
 		// The button is drawn only while showMSG is set. Tapping it unpauses and destroys this
 		// object, so each tip shows once.
-		if((showMSG == isTrue && GUI.Button(new Rect(Screen.width * 0.2f, Screen.height * 0.3f, Screen.width * 0.6f, Screen.height * 0.3f), TipMsg)))
+		if((showMSG && GUI.Button(new Rect(Screen.width * 0.2f, Screen.height * 0.3f, Screen.width * 0.6f, Screen.height * 0.3f), TipMsg)))
 		{
 			(GameObject.Find("_GameMaster").GetComponent("GameScript") as MonoBehaviour).SendMessage("UnPauseGame");
 			Destroy(((Component)(this)).gameObject);

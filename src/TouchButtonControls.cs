@@ -131,10 +131,9 @@ public class TouchButtonControls : MonoBehaviour {
 	
 	public virtual void OnGUI()
 	{
-		bool isTrue = true; 
 		GUI.skin.font = myFont;
 		// The message stays until tapped; tapping only hides it.
-		if((showMSG == isTrue && GUI.Button(new Rect(Screen.width * 0.2f,Screen.height * 0.3f,Screen.width * 0.6f,Screen.height * 0.15f),MSGText)))
+		if((showMSG && GUI.Button(new Rect(Screen.width * 0.2f,Screen.height * 0.3f,Screen.width * 0.6f,Screen.height * 0.15f),MSGText)))
 		{
 			showMSG = false;
 		}

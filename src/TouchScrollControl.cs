@@ -18,13 +18,12 @@ public class TouchScrollControl : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		bool isTrue = true;
 		if((Input.touchCount == 1))
 		{
 			var touch = Input.touches[0];
 			// The 100-pixel limit ignores jumps, so a touch landing far from the last one does not
 			// snap the list.
-			if(((Mathf.Abs(prevTouch.y - touch.position.y) < 100) && startTouch == isTrue))
+			if(((Mathf.Abs(prevTouch.y - touch.position.y) < 100) && startTouch))
 			{
 				((Component)(this)).gameObject.transform.position = new Vector3(((Component)(this)).gameObject.transform.position.x, ((Component)(this)).gameObject.transform.position.y - ((prevTouch.y - touch.position.y) * Time.deltaTime) * (float)(ScrollSpeed), ((Component)(this)).gameObject.transform.position.z);
 			}
