@@ -12,7 +12,7 @@ public class DragEverything : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		Ray ray = ((Component)(this)).camera.ScreenPointToRay(Input.mousePosition);
+		Ray ray = camera.ScreenPointToRay(Input.mousePosition);
 		// A click picks the hit transform and remembers its offset from the ray origin. A
 		// Rigidbody goes kinematic so physics does not fight the drag.
 		if(Input.GetMouseButtonDown(0))
@@ -22,7 +22,7 @@ public class DragEverything : MonoBehaviour {
 			{
 				chicken = hit.transform;
 				offSet = chicken.position - ray.origin;
-				if((bool)chicken.GetComponent<Rigidbody>())
+				if(chicken.GetComponent<Rigidbody>())
 				{
 					chicken.GetComponent<Rigidbody>().isKinematic = true;	
 				}
@@ -31,13 +31,13 @@ public class DragEverything : MonoBehaviour {
 		else if(Input.GetMouseButtonUp(0))
 		{
 			// chicken can be null if the press hit nothing.
-			if((bool)chicken && (bool)chicken.GetComponent<Rigidbody>())
+			if(chicken && chicken.GetComponent<Rigidbody>())
 			{
 				chicken.GetComponent<Rigidbody>().isKinematic = false;	
 			}
 			chicken = null;
 		}
-		if((bool)chicken)
+		if(chicken)
 		{
 			// Only x and z follow the pointer; height stays fixed.
 			chicken.position = new Vector3(ray.origin.x + offSet.x, chicken.position.y, ray.origin.z + offSet.z);

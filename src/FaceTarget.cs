@@ -12,7 +12,7 @@ public class FaceTarget : MonoBehaviour {
 	public virtual void Update () {
 		if(targetlock)
 		{
-			((Component)(this)).transform.LookAt(lookTarget);
+			transform.LookAt(lookTarget);
 		}
 	}
 

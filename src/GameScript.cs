@@ -289,15 +289,15 @@ public class GameScript : MonoBehaviour
 		{
 			// Win menu stacks three buttons, each a fifth of the screen high, at quarter, half and
 			// three-quarter height.
-			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.75f, (float)Screen.width * 0.5f, (float)Screen.height * 0.2f), BacktoMenuText))
+			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.75f, Screen.width * 0.5f, Screen.height * 0.2f), BacktoMenuText))
 			{
 				Application.LoadLevel("Menus");
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.5f, (float)Screen.width * 0.5f, (float)Screen.height * 0.2f), RetryText))
+			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.5f, Screen.width * 0.5f, Screen.height * 0.2f), RetryText))
 			{
 				reloadLevel();
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.25f, (float)Screen.width * 0.5f, (float)Screen.height * 0.2f), NextLevelText))
+			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.25f, Screen.width * 0.5f, Screen.height * 0.2f), NextLevelText))
 			{
 				loadnextlevel();
 			}
@@ -305,11 +305,11 @@ public class GameScript : MonoBehaviour
 		if (showL)
 		{
 			// The lose menu has two taller buttons, each three tenths of the screen high.
-			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.6f, (float)Screen.width * 0.5f, (float)Screen.height * 0.3f), BacktoMenuText))
+			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.6f, Screen.width * 0.5f, Screen.height * 0.3f), BacktoMenuText))
 			{
 				Application.LoadLevel("Menus");
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.25f, (float)Screen.width * 0.5f, (float)Screen.height * 0.3f), RetryText))
+			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.25f, Screen.width * 0.5f, Screen.height * 0.3f), RetryText))
 			{
 				reloadLevel();
 			}

@@ -20,7 +20,7 @@ public class HomeTarget : MonoBehaviour {
 	/// </summary>
 	public virtual void Awake()
 	{
-		AimVec = mytarget.position - ((Component)(this)).transform.position;
+		AimVec = mytarget.position - transform.position;
 		AimVec.Normalize();
 	}
 	// Update is called once per frame
@@ -29,8 +29,8 @@ public class HomeTarget : MonoBehaviour {
 		{
 			// AimVec is not normalized here, so speed scales with distance. At 10 units and speed
 			// 5, velocity heads toward 50. At 0.02 s per frame the Lerp covers 10% of the gap.
-			AimVec = mytarget.position - ((Component)(this)).transform.position;
-			((Component)(this)).GetComponent<Rigidbody>().velocity = Vector3.Lerp(((Component)(this)).GetComponent<Rigidbody>().velocity, ((Vector3)AimVec) * ((float)(speed)), speed * Time.deltaTime);
+			AimVec = mytarget.position - transform.position;
+			GetComponent<Rigidbody>().velocity = Vector3.Lerp(GetComponent<Rigidbody>().velocity, AimVec * speed, speed * Time.deltaTime);
 		}
 	}
 	
@@ -42,11 +42,11 @@ public class HomeTarget : MonoBehaviour {
 	
 	public virtual IEnumerator OnCollisionEnter(Collision collision)
 	{
-		if((((Object)(collision.transform)) == mytarget))
+		if(collision.transform == mytarget)
 		{
 			// On hitting mytarget, homing stops and only 1% of velocity remains (reduction 0.99).
 			Fired = false;
-			((Component)(this)).GetComponent<Rigidbody>().velocity = new Vector3(((Component)(this)).GetComponent<Rigidbody>().velocity.x*(1-impactreduction), ((Component)(this)).GetComponent<Rigidbody>().velocity.y*(1-impactreduction), ((Component)(this)).GetComponent<Rigidbody>().velocity.z*(1-impactreduction));
+			GetComponent<Rigidbody>().velocity = new Vector3(GetComponent<Rigidbody>().velocity.x*(1-impactreduction), GetComponent<Rigidbody>().velocity.y*(1-impactreduction), GetComponent<Rigidbody>().velocity.z*(1-impactreduction));
 			// The camera watches the target at x offset 15 for the pause, then returns to this
 			// object with offset 0.
 			SmoothFixFollow followSc = GameObject.Find("Main Camera").GetComponent(typeof(SmoothFixFollow)) as SmoothFixFollow;
@@ -56,7 +56,7 @@ public class HomeTarget : MonoBehaviour {
 			// WaitForSeconds uses scaled time, so at 0.99 this lasts about 2.02 real seconds.
 			yield return new WaitForSeconds(2f);
 			Time.timeScale = 1f;
-			followSc.target = ((Component)(this)).transform;
+			followSc.target = transform;
 			followSc.xoffset = 0;
 		}
 	}

@@ -71,7 +71,7 @@ public class InGameButtons : MonoBehaviour
 		GUI.skin.font = myFont;
 		if (showButtons)
 		{
-			if (GUI.Button(new Rect((float)Screen.width - (float)ButtonWidth * 1.5f - 10f, (float)((Screen.height - ButtonHeight - 20) * 1), ButtonWidth, ButtonHeight), BounceButtonText))
+			if (GUI.Button(new Rect(Screen.width - ButtonWidth * 1.5f - 10f, Screen.height - ButtonHeight - 20, ButtonWidth, ButtonHeight), BounceButtonText))
 			{
 				// The button label doubles as the mode state; changing the label text breaks the
 				// toggle.
@@ -91,11 +91,11 @@ public class InGameButtons : MonoBehaviour
 					BounceButtonText = "Bounce";
 				}
 			}
-			if (GUI.Button(new Rect((float)(Screen.width - ButtonWidth - 10), (float)((Screen.height - ButtonHeight) / 2), ButtonWidth, ButtonHeight), RightButTexture))
+			if (GUI.Button(new Rect(Screen.width - ButtonWidth - 10, (Screen.height - ButtonHeight) / 2, ButtonWidth, ButtonHeight), RightButTexture))
 			{
 				AccRight();
 			}
-			if (GUI.Button(new Rect(10f, (float)((Screen.height - ButtonHeight) / 2), ButtonWidth, ButtonHeight), LeftButTexture))
+			if (GUI.Button(new Rect(10f, (Screen.height - ButtonHeight) / 2, ButtonWidth, ButtonHeight), LeftButTexture))
 			{
 				AccLeft();
 			}
@@ -125,7 +125,7 @@ public class InGameButtons : MonoBehaviour
 		else
 		{
 			// Presses have no effect once speed is over 45.
-			if (!(GameObject.Find("PlayerBall").rigidbody.velocity.magnitude <= (float)speedCap))
+			if (!(GameObject.Find("PlayerBall").rigidbody.velocity.magnitude <= speedCap))
 			{
 				return;
 			}
@@ -153,7 +153,7 @@ public class InGameButtons : MonoBehaviour
 		}
 		else
 		{
-			if (!(GameObject.Find("PlayerBall").rigidbody.velocity.magnitude <= (float)speedCap))
+			if (!(GameObject.Find("PlayerBall").rigidbody.velocity.magnitude <= speedCap))
 			{
 				return;
 			}

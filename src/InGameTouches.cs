@@ -25,7 +25,7 @@ public class InGameTouches : MonoBehaviour
 		for (int j = touches.Length; i < j; i++)
 		{
 			// This needs a Camera on the same object.
-			ray = camera.ScreenPointToRay((Vector3)touches[i].position);
+			ray = camera.ScreenPointToRay(touches[i].position);
 			if (touches[i].phase == TouchPhase.Began && Physics.Raycast(ray, out hit))
 			{
 				// Only colliders tagged allowtouch get the touched message; other hits are

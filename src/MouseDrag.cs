@@ -11,17 +11,17 @@ public class MouseDrag : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		// sharedMaterial is read once. Writing material later gives this renderer its own copy.
-		originalColor = ((Component)(this)).GetComponent<Renderer>().sharedMaterial.color;
+		originalColor = GetComponent<Renderer>().sharedMaterial.color;
 	}
 	
 	public virtual void OnMouseEnter()
 	{
-		((Component)(this)).GetComponent<Renderer>().material.color = mouseOverColor;	
+		GetComponent<Renderer>().material.color = mouseOverColor;	
 	}
 	
 	public virtual void OnMouseExit()
 	{
-		((Component)(this)).GetComponent<Renderer>().material.color = originalColor;	
+		GetComponent<Renderer>().material.color = originalColor;	
 	}
 	
 	/// <summary>
@@ -30,15 +30,15 @@ public class MouseDrag : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator OnMouseDown()
 	{
-		Vector3 screenSpace = Camera.main.WorldToScreenPoint(((Component)(this)).transform.position);
+		Vector3 screenSpace = Camera.main.WorldToScreenPoint(transform.position);
 		// The offset keeps the grabbed point under the cursor instead of snapping the centre to
 		// it.
-		Vector3 offset = ((Component)(this)).transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenSpace.z));
+		Vector3 offset = transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenSpace.z));
 		while((Input.GetMouseButton(0)))
 		{
 			Vector3 curScreenSpace = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenSpace.z);
-			Vector3 curPosition = Camera.main.ScreenToWorldPoint(((Vector3)curScreenSpace)) + offset;
-			((Component)(this)).transform.position = curPosition;
+			Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenSpace) + offset;
+			transform.position = curPosition;
 			yield return null;
 		}
 	}

@@ -11,20 +11,20 @@ public class MoveOnTouch : MonoBehaviour {
 		RaycastHit hit = new RaycastHit();
 		foreach (Touch touch in Input.touches)
 		{
-			Ray ray = ((Component)(this)).camera.ScreenPointToRay(((Vector3)touch.position));
+			Ray ray = camera.ScreenPointToRay(touch.position);
 			// Only MoveObject-tagged colliders are grabbed. A dragged object sits 9 units in front
 			// of the camera.
 			if(TouchPhase.Moved == touch.phase && beingMoved != null)
 			{
-				beingMoved.position = ((Component)(this)).camera.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, 9));
+				beingMoved.position = camera.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, 9));
 			}
 			else if(TouchPhase.Began == touch.phase)
 			{
 				if(Physics.Raycast(ray, out hit))
 				{
-					if(((Component)(hit.collider)).gameObject.tag == ("MoveObject"))
+					if(hit.collider.gameObject.tag == "MoveObject")
 					{
-						beingMoved = ((Component)(hit.collider)).transform;
+						beingMoved = hit.collider.transform;
 					}
 				}
 			}

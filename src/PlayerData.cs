@@ -8,7 +8,7 @@ public class PlayerData : MonoBehaviour {
 	public virtual void Awake()
 	{
 		// This object survives scene loads. HighScore is created as 0 only when absent.
-		Object.DontDestroyOnLoad(((Object)(this)));
+		DontDestroyOnLoad(this);
 		if(!PlayerPrefs.HasKey("HighScore"))
 		{
 			Debug.Log("Creating HighScore!");

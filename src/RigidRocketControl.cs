@@ -24,7 +24,7 @@ public class RigidRocketControl : MonoBehaviour {
 		//Clear the movejoystick
 		moveJoystick.Disable();
 		//Disable the script		
-		((Behaviour)(this)).enabled = false;
+		enabled = false;
 	} 
 	
 	/// <summary>
@@ -35,8 +35,8 @@ public class RigidRocketControl : MonoBehaviour {
 		//Update the position according to the input
 		moveDirection = new Vector3(Input.GetAxis("Horizontal") + moveJoystick.position.x, 0, Input.GetAxis("Vertical") + moveJoystick.position.y);
 		moveDirection *= speed; 
-		Vector3 newPosition = ((Vector3)((Component)(this)).rigidbody.position) + ((Vector3)moveDirection);
-		((Component)(this)).rigidbody.MovePosition(newPosition);
+		Vector3 newPosition = rigidbody.position + moveDirection;
+		rigidbody.MovePosition(newPosition);
 	}
 
 	public virtual void Main()

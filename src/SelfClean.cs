@@ -12,7 +12,7 @@ public class SelfClean : MonoBehaviour {
 	/// </summary>
 	public virtual void Awake()
 	{
-		Destroy(((Component)(this)).gameObject,countdowntime);
+		Destroy(gameObject,countdowntime);
 	}
 
 	public virtual void Main()

@@ -74,7 +74,7 @@ public class SettingsButtons : MonoBehaviour
 		if (showButtons)
 		{
 	        // Up/down steps of 0.1; down stops at 0.1, as zero or less would freeze or invert the tilt.
-	        if (GUI.Button(new Rect(Screen.width - ButtonWidth * 2 - 10, (Screen.height - ButtonHeight / 2.1f) / 1, ButtonWidth, ButtonHeight / 2.1f), UpPict))
+	        if (GUI.Button(new Rect(Screen.width - ButtonWidth * 2 - 10, Screen.height - ButtonHeight / 2.1f, ButtonWidth, ButtonHeight / 2.1f), UpPict))
 	        {
 	            this.currentsen += 0.1f;
 	            
@@ -88,7 +88,7 @@ public class SettingsButtons : MonoBehaviour
     		    GameObject.Find("Test_P_4").GetComponent("PlankTiltControl").SendMessage("SetSensitivty", this.currentsen);
 	        }
 	        
-	        if (GUI.Button(new Rect(ButtonWidth - 10, (Screen.height - ButtonHeight / 2.1f) / 1, ButtonWidth, ButtonHeight / 2.1f), downPict))
+	        if (GUI.Button(new Rect(ButtonWidth - 10, Screen.height - ButtonHeight / 2.1f, ButtonWidth, ButtonHeight / 2.1f), downPict))
 	        {
 	            this.currentsen = Math.Max(0.1f, this.currentsen - 0.1f);
 	            
@@ -101,7 +101,7 @@ public class SettingsButtons : MonoBehaviour
 	        }
 	        
             // The save button is sized from the swapped height and width values.
-            if (GUI.Button(new Rect((Screen.width - ButtonHeight / 2) / 2, (Screen.height - ButtonWidth / 1.5f) / 1, ButtonHeight / 2, ButtonWidth / 1.5f), savePict))
+            if (GUI.Button(new Rect((Screen.width - ButtonHeight / 2) / 2, Screen.height - ButtonWidth / 1.5f, ButtonHeight / 2, ButtonWidth / 1.5f), savePict))
 			{
                 StartCoroutine(SaveNExit());
             }

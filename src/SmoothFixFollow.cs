@@ -20,32 +20,32 @@ public class SmoothFixFollow : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void LateUpdate () {
 		// With no target the camera stays where it is.
-		if(!((bool)target))
+		if(!target)
 		{
 			return;
 		}
-		float wantedHeight = target.position.y + ((float)(yoffset));
-		float wantedXLocation = target.position.x + ((float)(xoffset));
-		float wantedZLocation = target.position.z + ((float)(zoffset));
-		float currentHeight = ((Component)(this)).transform.position.y;
-		float currentXLocation = ((Component)(this)).transform.position.x;
-		float currentZLocation = ((Component)(this)).transform.position.z;
+		float wantedHeight = target.position.y + yoffset;
+		float wantedXLocation = target.position.x + xoffset;
+		float wantedZLocation = target.position.z + zoffset;
+		float currentHeight = transform.position.y;
+		float currentXLocation = transform.position.x;
+		float currentZLocation = transform.position.z;
 		// heightDamping also drives x and z. At 100 and a 0.02 s frame, t is 2, which Lerp clamps
 		// to 1. The camera then lands exactly on the offset position each frame.
 		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping*Time.deltaTime);
 		currentXLocation = Mathf.Lerp(currentXLocation, wantedXLocation, heightDamping*Time.deltaTime);
 		currentZLocation = Mathf.Lerp(currentZLocation, wantedZLocation, heightDamping*Time.deltaTime);
-		((Component)(this)).transform.position = target.position;
-		Vector3 newPosition = ((Component)(this)).transform.position;
+		transform.position = target.position;
+		Vector3 newPosition = transform.position;
 		newPosition.y = currentHeight;
-		((Component)(this)).transform.position = newPosition;
-		newPosition = ((Component)(this)).transform.position;
+		transform.position = newPosition;
+		newPosition = transform.position;
 		newPosition.x = currentXLocation;
-		((Component)(this)).transform.position = newPosition;
-		newPosition = ((Component)(this)).transform.position;
+		transform.position = newPosition;
+		newPosition = transform.position;
 		newPosition.z = currentZLocation;
-		((Component)(this)).transform.position = newPosition;
-		((Component)(this)).transform.LookAt(target);
+		transform.position = newPosition;
+		transform.LookAt(target);
 	}
 
 	public virtual void Main()

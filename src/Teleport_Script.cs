@@ -32,15 +32,15 @@ public class Teleport_Script : MonoBehaviour {
             // The destination may be a plain marker; only one carrying Teleport_Script gets
             // toggled.
             if (TeleDestination.GetComponent("Teleport_Script") != null)
-                (TeleDestination.GetComponent("Teleport_Script") as MonoBehaviour).SendMessage("TPOff");
-            (GameObject.Find("_GameMaster").GetComponent("GameScript") as MonoBehaviour).SendMessage("SlowTime");
+                TeleDestination.GetComponent("Teleport_Script").SendMessage("TPOff");
+            GameObject.Find("_GameMaster").GetComponent("GameScript").SendMessage("SlowTime");
             // y is moved first, then x; z keeps the ball's own value.
-            GameObject.Find("PlayerBall").transform.position = ((Vector3)new Vector3(GameObject.Find("PlayerBall").transform.position.x, TeleDestination.position.y, GameObject.Find("PlayerBall").transform.position.z));
-            GameObject.Find("PlayerBall").transform.position = ((Vector3)new Vector3(TeleDestination.position.x, GameObject.Find("PlayerBall").transform.position.y, GameObject.Find("PlayerBall").transform.position.z));
+            GameObject.Find("PlayerBall").transform.position = new Vector3(GameObject.Find("PlayerBall").transform.position.x, TeleDestination.position.y, GameObject.Find("PlayerBall").transform.position.z);
+            GameObject.Find("PlayerBall").transform.position = new Vector3(TeleDestination.position.x, GameObject.Find("PlayerBall").transform.position.y, GameObject.Find("PlayerBall").transform.position.z);
             yield return new WaitForSeconds(0.5f);
-            (GameObject.Find("_GameMaster").GetComponent("GameScript") as MonoBehaviour).SendMessage("UnPauseGame");
+            GameObject.Find("_GameMaster").GetComponent("GameScript").SendMessage("UnPauseGame");
             if (TeleDestination.GetComponent("Teleport_Script") != null)
-                (TeleDestination.GetComponent("Teleport_Script") as MonoBehaviour).SendMessage("TPOn");
+                TeleDestination.GetComponent("Teleport_Script").SendMessage("TPOn");
         }
     }
     public virtual void TPOff()

@@ -26,7 +26,7 @@ public class Tiptrigger : MonoBehaviour {
 	{
 		if(collision.transform.tag == "PlayerBall")
 		{
-			(GameObject.Find("_GameMaster").GetComponent("GameScript") as MonoBehaviour).SendMessage("PauseGame");	
+			GameObject.Find("_GameMaster").GetComponent("GameScript").SendMessage("PauseGame");	
 			showMSG = true;
 		}
 	}
@@ -36,10 +36,10 @@ public class Tiptrigger : MonoBehaviour {
 		GUI.skin.font = myFont;
 		// The button is drawn only while showMSG is set. Tapping it unpauses and destroys this
 		// object, so each tip shows once.
-		if((showMSG && GUI.Button(new Rect(Screen.width * 0.2f, Screen.height * 0.3f, Screen.width * 0.6f, Screen.height * 0.3f), TipMsg)))
+		if(showMSG && GUI.Button(new Rect(Screen.width * 0.2f, Screen.height * 0.3f, Screen.width * 0.6f, Screen.height * 0.3f), TipMsg))
 		{
-			(GameObject.Find("_GameMaster").GetComponent("GameScript") as MonoBehaviour).SendMessage("UnPauseGame");
-			Destroy(((Component)(this)).gameObject);
+			GameObject.Find("_GameMaster").GetComponent("GameScript").SendMessage("UnPauseGame");
+			Destroy(gameObject);
 		}
 	}
 

@@ -22,26 +22,26 @@ public class TouchButtonControls : MonoBehaviour {
 		// before testing what was hit.
 		foreach (Touch touch in Input.touches)
 		{
-			Ray ray = ((Component)(this)).camera.ScreenPointToRay((Vector3)touch.position);
+			Ray ray = camera.ScreenPointToRay(touch.position);
 			if(TouchPhase.Began == touch.phase)
 			{
 				GameObject.Find("Main Camera").animation["IntroCam"].time = GameObject.Find("Main Camera").animation["IntroCam"].length;
 				if(Physics.Raycast(ray, out hit))
 				{
-					if(((Object)(((Component)(hit.collider)).gameObject)).name == "TutorialButton")
+					if(hit.collider.gameObject.name == "TutorialButton")
 					{
 						Application.LoadLevel("TestLevel");
 					}
-					if(((Object)(((Component)(hit.collider)).gameObject)).name == "SettingButton")
+					if(hit.collider.gameObject.name == "SettingButton")
 					{
 						Application.LoadLevel("Settings");
 					}
-					if(((Object)(((Component)(hit.collider)).gameObject)).name == "Tut1")
+					if(hit.collider.gameObject.name == "Tut1")
 					{
 						PlayerPrefs.SetString("ShowSkipStory", "true");
 						Application.LoadLevel("Story");
 					}
-					if(((Object)(((Component)(hit.collider)).gameObject)).name == "StartButton")
+					if(hit.collider.gameObject.name == "StartButton")
 					{
 						// Rewind, speed 1 and time 0 restart MenuCubeToLS forwards from its first
 						// frame.
@@ -50,15 +50,15 @@ public class TouchButtonControls : MonoBehaviour {
 						GameObject.Find("BGCube").animation["MenuCubeToLS"].time = 0f;
 						GameObject.Find("BGCube").animation.Play();
 					}
-					if(((Object)(((Component)(hit.collider)).gameObject)).name == "ExitButton")
+					if(hit.collider.gameObject.name == "ExitButton")
 					{
 						Application.Quit();
 					}
-					if(((Object)(((Component)(hit.collider)).gameObject)).name == "Ball")
+					if(hit.collider.gameObject.name == "Ball")
 					{
 						Application.LoadLevel("Story");
 					}
-					if(((Object)(((Component)(hit.collider)).gameObject)).name == "ToMenu")
+					if(hit.collider.gameObject.name == "ToMenu")
 					{
 						// Speed -1 starting at the clip's length plays MenuCubeToLS backwards,
 						// returning to the menu.
@@ -66,13 +66,13 @@ public class TouchButtonControls : MonoBehaviour {
 						GameObject.Find("BGCube").animation["MenuCubeToLS"].time = GameObject.Find("BGCube").animation["MenuCubeToLS"].length;
 						GameObject.Find("BGCube").animation.Play();
 					}
-					if(((Object)(((Component)(hit.collider)).gameObject)).name == "BackToMenu")
+					if(hit.collider.gameObject.name == "BackToMenu")
 					{
 						Application.LoadLevel("Menus");
 					}
 					// Star gates read TotalStar: 42 for slvl1, 84 for slvl2, 123 for slvl3. Below
 					// the gate a message is shown instead of loading.
-					if(((Object)(((Component)(hit.collider)).gameObject)).name == "slvl1")
+					if(hit.collider.gameObject.name == "slvl1")
 					{
 						if(PlayerPrefs.GetInt("TotalStar") < 42)
 						{
@@ -85,7 +85,7 @@ public class TouchButtonControls : MonoBehaviour {
 							Application.LoadLevel("slvl1");
 						}
 					}
-					if(((Object)(((Component)(hit.collider)).gameObject)).name == "slvl2")
+					if(hit.collider.gameObject.name == "slvl2")
 					{
 						if(PlayerPrefs.GetInt("TotalStar") < 84)
 						{
@@ -97,7 +97,7 @@ public class TouchButtonControls : MonoBehaviour {
 							Application.LoadLevel("slvl2");
 						}
 					}
-					if(((Object)(((Component)(hit.collider)).gameObject)).name == "slvl3")
+					if(hit.collider.gameObject.name == "slvl3")
 					{
 						if(PlayerPrefs.GetInt("TotalStar") < 123)
 						{
@@ -110,16 +110,16 @@ public class TouchButtonControls : MonoBehaviour {
 						}
 					}
 					// For AccLVL-tagged objects, the object's own name must match a scene name.
-					if(((Component)(hit.collider)).gameObject.tag == ("AccLVL"))
+					if(hit.collider.gameObject.tag == "AccLVL")
 					{
-						Application.LoadLevel(((Object)(((Component)(hit.collider)).gameObject)).name);
+						Application.LoadLevel(hit.collider.gameObject.name);
 					}
-					if(((Component)(hit.collider)).gameObject.tag == ("FullOnlyLVL"))
+					if(hit.collider.gameObject.tag == "FullOnlyLVL")
 					{
 						MSGText = "Full Ver at GooglePlay";
 						showMSG = true;
 					}
-					if(((Component)(hit.collider)).gameObject.tag == ("LockedLVL"))
+					if(hit.collider.gameObject.tag == "LockedLVL")
 					{
 						MSGText = "This Level is Still Locked";
 						showMSG = true;
@@ -133,7 +133,7 @@ public class TouchButtonControls : MonoBehaviour {
 	{
 		GUI.skin.font = myFont;
 		// The message stays until tapped; tapping only hides it.
-		if((showMSG && GUI.Button(new Rect(Screen.width * 0.2f,Screen.height * 0.3f,Screen.width * 0.6f,Screen.height * 0.15f),MSGText)))
+		if(showMSG && GUI.Button(new Rect(Screen.width * 0.2f,Screen.height * 0.3f,Screen.width * 0.6f,Screen.height * 0.15f),MSGText))
 		{
 			showMSG = false;
 		}

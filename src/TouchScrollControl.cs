@@ -23,9 +23,9 @@ public class TouchScrollControl : MonoBehaviour {
 			var touch = Input.touches[0];
 			// The 100-pixel limit ignores jumps, so a touch landing far from the last one does not
 			// snap the list.
-			if(((Mathf.Abs(prevTouch.y - touch.position.y) < 100) && startTouch))
+			if(Mathf.Abs(prevTouch.y - touch.position.y) < 100 && startTouch)
 			{
-				((Component)(this)).gameObject.transform.position = new Vector3(((Component)(this)).gameObject.transform.position.x, ((Component)(this)).gameObject.transform.position.y - ((prevTouch.y - touch.position.y) * Time.deltaTime) * (float)(ScrollSpeed), ((Component)(this)).gameObject.transform.position.z);
+				gameObject.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y - ((prevTouch.y - touch.position.y) * Time.deltaTime) * ScrollSpeed, gameObject.transform.position.z);
 			}
 			
 			// Once set, startTouch is never cleared.

@@ -20,7 +20,7 @@ public class WinSpot : MonoBehaviour {
 	{
 		if(collision.transform.tag == "PlayerBall")
 		{
-			(GameObject.Find("_GameMaster").GetComponent("GameScript") as MonoBehaviour).SendMessage("GameWon");	
+			GameObject.Find("_GameMaster").GetComponent("GameScript").SendMessage("GameWon");	
 		}
 	}
 
