@@ -29,9 +29,9 @@ public class AnimateTileScript : MonoBehaviour
 		{
 			// Texture scale oscillates between 0.7 and 1.1 on each axis, with the two axes a
 			// quarter period apart.
-			float num = Mathf.Cos(Time.time) * 0.2f + 0.9f;
-			float num2 = Mathf.Sin(Time.time) * 0.2f + 0.9f;
-			AnimatedTile.mainTextureScale = new Vector2(num, num2);
+			float x = Mathf.Cos(Time.time) * 0.2f + 0.9f;
+			float y = Mathf.Sin(Time.time) * 0.2f + 0.9f;
+			AnimatedTile.mainTextureScale = new Vector2(x, y);
 		}
 	}
 

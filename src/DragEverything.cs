@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class DragEverything : MonoBehaviour {
 	public int spinSpeed;
-	private Transform chicken;
+	private Transform dragged;
 	private Vector3 offSet;
 	public DragEverything()
 	{
@@ -20,30 +20,30 @@ public class DragEverything : MonoBehaviour {
 			RaycastHit hit = new RaycastHit();
 			if(Physics.Raycast(ray, out hit, float.PositiveInfinity))
 			{
-				chicken = hit.transform;
-				offSet = chicken.position - ray.origin;
-				if(chicken.GetComponent<Rigidbody>())
+				dragged = hit.transform;
+				offSet = dragged.position - ray.origin;
+				if(dragged.GetComponent<Rigidbody>())
 				{
-					chicken.GetComponent<Rigidbody>().isKinematic = true;	
+					dragged.GetComponent<Rigidbody>().isKinematic = true;	
 				}
 			}	
 		}
 		else if(Input.GetMouseButtonUp(0))
 		{
-			// chicken can be null if the press hit nothing.
-			if(chicken && chicken.GetComponent<Rigidbody>())
+			// dragged can be null if the press hit nothing.
+			if(dragged && dragged.GetComponent<Rigidbody>())
 			{
-				chicken.GetComponent<Rigidbody>().isKinematic = false;	
+				dragged.GetComponent<Rigidbody>().isKinematic = false;	
 			}
-			chicken = null;
+			dragged = null;
 		}
-		if(chicken)
+		if(dragged)
 		{
 			// Only x and z follow the pointer; height stays fixed.
-			chicken.position = new Vector3(ray.origin.x + offSet.x, chicken.position.y, ray.origin.z + offSet.z);
+			dragged.position = new Vector3(ray.origin.x + offSet.x, dragged.position.y, ray.origin.z + offSet.z);
 			// Fire2 spins the object at spinSpeed degrees per second.
 			if(Input.GetButton("Fire2"))
-				chicken.Rotate(0, spinSpeed * Time.deltaTime, 0);
+				dragged.Rotate(0, spinSpeed * Time.deltaTime, 0);
 				
 				
 		}

@@ -21,19 +21,19 @@ public class GameData : MonoBehaviour
 		// The FtimeLoad flag makes the reset below happen only on the first launch on a device.
 		if (!PlayerPrefs.HasKey("FtimeLoad"))
 		{
-			int num = 1;
-			for (; num <= numbOTutLvl; num++)
+			int level = 1;
+			for (; level <= numbOTutLvl; level++)
 			{
 				// Keys look like Tut1Acc and Tut1Stars; GameScript builds the same keys from level
 				// names.
-				PlayerPrefs.SetInt("Tut" + num + "Acc", 0);
-				PlayerPrefs.SetInt("Tut" + num + "Stars", 0);
+				PlayerPrefs.SetInt("Tut" + level + "Acc", 0);
+				PlayerPrefs.SetInt("Tut" + level + "Stars", 0);
 			}
-			num = 1;
-			for (; num <= numbOGameLvl; num++)
+			level = 1;
+			for (; level <= numbOGameLvl; level++)
 			{
-				PlayerPrefs.SetInt("Game" + num + "Acc", 0);
-				PlayerPrefs.SetInt("Game" + num + "Stars", 0);
+				PlayerPrefs.SetInt("Game" + level + "Acc", 0);
+				PlayerPrefs.SetInt("Game" + level + "Stars", 0);
 			}
 			// Default tilt sensitivity is 4, shown with one decimal place by showsens.
 			PlayerPrefs.SetFloat("TiltSpeed", 4f);
@@ -47,19 +47,19 @@ public class GameData : MonoBehaviour
 
 	public virtual void SaveTotalStars()
 	{
-		int num = 0;
-		int num2 = 1;
-		for (; num2 <= numbOTutLvl; num2++)
+		int total = 0;
+		int level = 1;
+		for (; level <= numbOTutLvl; level++)
 		{
-			num += PlayerPrefs.GetInt("Tut" + num2 + "Stars");
+			total += PlayerPrefs.GetInt("Tut" + level + "Stars");
 		}
-		num2 = 1;
+		level = 1;
 		// With 6 tutorial and 40 game levels, at most 46 keys are summed.
-		for (; num2 <= numbOGameLvl; num2++)
+		for (; level <= numbOGameLvl; level++)
 		{
-			num += PlayerPrefs.GetInt("Game" + num2 + "Stars");
+			total += PlayerPrefs.GetInt("Game" + level + "Stars");
 		}
-		PlayerPrefs.SetInt("TotalStar", num);
+		PlayerPrefs.SetInt("TotalStar", total);
 	}
 
 	public virtual void Main()

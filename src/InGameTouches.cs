@@ -20,9 +20,8 @@ public class InGameTouches : MonoBehaviour
 	{
 		RaycastHit hit = default(RaycastHit);
 		Ray ray;
-		int i = 0;
 		Touch[] touches = Input.touches;
-		for (int j = touches.Length; i < j; i++)
+		for (int i = 0; i < touches.Length; i++)
 		{
 			// This needs a Camera on the same object.
 			ray = camera.ScreenPointToRay(touches[i].position);

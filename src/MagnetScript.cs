@@ -25,7 +25,7 @@ public class MagnetScript : MonoBehaviour
 	{
 		Collider[] colArray= null;
 		
-		Rigidbody creature = null;
+		Rigidbody body = null;
 		
 		// Texture animation runs only while any camera sees the magnet.
 		if (this.gameObject.renderer.isVisible)
@@ -37,21 +37,21 @@ public class MagnetScript : MonoBehaviour
 		
 		foreach (Collider current in colArray)
 		{
-			creature = current.rigidbody;
+			body = current.rigidbody;
             
-			if (creature == null)
+			if (body == null)
 			{
 				continue;
 			}
 			
-			if (creature.gameObject.tag == "PlayerBall")
+			if (body.gameObject.tag == "PlayerBall")
 			{
 				// A negative explosion force pulls inward, falling off to zero at FieldRadius.
-				creature.AddExplosionForce (FieldForce*-1, transform.position + FieldPosition, FieldRadius);
+				body.AddExplosionForce (FieldForce*-1, transform.position + FieldPosition, FieldRadius);
 				// In bounce mode the button reads "Roll", and a push of 2.5 times the force is
 				// added, netting 1.5 times outward.
 				if(((InGameButtons)(GameObject.Find("_GameMaster").GetComponent(typeof(InGameButtons)))).BounceButtonText=="Roll")
-				creature.AddExplosionForce (FieldForce*2.5f, transform.position + FieldPosition, FieldRadius);
+				body.AddExplosionForce (FieldForce*2.5f, transform.position + FieldPosition, FieldRadius);
 			}
 		}
 

@@ -47,7 +47,6 @@ public class SwipeControlUD : MonoBehaviour
 			{
 				float swipeTime = Time.time - startTime;
 				float swipeDist = (touch.position - startPos).magnitude;
-				Vector2 swipe = touch.position;
 				moving = false;
 				// An upward finger move inside maxSwipeTime shifts "LevelSHolder" by the swipe
 				// distance times deltaTime.

@@ -41,7 +41,6 @@ public class SwipeDetector : MonoBehaviour {
 	            case TouchPhase.Ended:
 	                float swipeTime = Time.time - startTime; 
 	                float swipeDist = (touch.position - startPos).magnitude; 
-					Vector2 curPos = touch.position;
 					
 					// This is cleared before the checks below, so their !moving tests pass
 					// whenever a touch ends.

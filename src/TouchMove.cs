@@ -13,9 +13,9 @@ public class TouchMove : MonoBehaviour
 			if (Input.touches [0].phase == TouchPhase.Moved) {
 				// With speed 300 at 60 fps, a 1 pixel drag moves this object 5 units along its
 				// local axis.
-				float rotX = Input.touches[0].deltaPosition.x * speed * Time.deltaTime;
-				float rotY = Input.touches[0].deltaPosition.y * speed * Time.deltaTime;
-				transform.Translate(new Vector3(rotX, rotY, 0));
+				float moveX = Input.touches[0].deltaPosition.x * speed * Time.deltaTime;
+				float moveY = Input.touches[0].deltaPosition.y * speed * Time.deltaTime;
+				transform.Translate(new Vector3(moveX, moveY, 0));
 
 			}
 		}
