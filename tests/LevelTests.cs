@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-15: level play.</summary>
+/// <summary>Level play.</summary>
 public class LevelTests : Scene
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 19-28: menus and screens.</summary>
+/// <summary>Menus and screens.</summary>
 public class MenuTests : Scene
 {
 	private static GameObject Menu()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 29-40: camera, motion and helpers.</summary>
+/// <summary>Camera, motion and helpers.</summary>
 public class MotionTests : Scene
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 16-18: progress and data.</summary>
+/// <summary>Progress and data.</summary>
 public class ProgressTests : Scene
 {
 	[Fact]
