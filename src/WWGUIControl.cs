@@ -32,7 +32,7 @@ public partial class WWGUIControl : MonoBehaviour
 	}
 	
 	public void  OnGUI() {
-		if (showButton.Equals(true)) {
+		if (showButton) {
 			// Make a button that can drop the current block into the scene
 			if (GUI.Button(new Rect(Screen.width - (ButtonWidth + 30 + (RotationButtonWidth / 2)), Screen.height - (ButtonHeight + 20), ButtonWidth, ButtonHeight), ButtonText)) {
 				GetCurrentBlock().useGravity = true;
